@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class PlayCameraButton : MonoBehaviour
+{
+	public GameObject gameMenuRoot;
+
+	/// <summary>
+	/// Applies the current effect volume, then subscribes so later changes reach this button's
+	/// UIPlaySound.
+	/// </summary>
+	private void OnEnable()
+	{
+		ChangeButtonVolume(GameMenuValue.effectVolume);
+		VolumeController.doEffectVolume += ChangeButtonVolume;
+	}
+
+	private void OnDisable()
+	{
+		// Leaves the static event so a disabled button is not updated.
+		VolumeController.doEffectVolume -= ChangeButtonVolume;
+	}
+
+	public void ChangeButtonVolume(float volume)
+	{
+		base.gameObject.GetComponent<UIPlaySound>().volume = volume;
+	}
+
+	public void OnClick()
+	{
+		gameMenuRoot.GetComponent<GameMenuController>().CameraGame();
+	}
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class RotationAnimation : MonoBehaviour
+{
+	public AxisnType axisnType;
+
+	public float animationSpeed = 1f;
+
+	private void Update()
+	{
+		switch (axisnType)
+		{
+		case AxisnType.x:
+			// animationSpeed is in degrees per frame, so the spin speed depends on the frame rate.
+			// For example, 1 at 60 fps is 60°/s.
+			base.transform.eulerAngles = new Vector3(base.transform.eulerAngles.x + animationSpeed, base.transform.eulerAngles.y, base.transform.eulerAngles.z);
+			break;
+		case AxisnType.y:
+			base.transform.eulerAngles = new Vector3(base.transform.eulerAngles.x, base.transform.eulerAngles.y + animationSpeed, base.transform.eulerAngles.z);
+			break;
+		case AxisnType.z:
+			base.transform.eulerAngles = new Vector3(base.transform.eulerAngles.x, base.transform.eulerAngles.y, base.transform.eulerAngles.z + animationSpeed);
+			break;
+		}
+	}
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class StoreRightButton : MonoBehaviour {
+	public GameObject storeController;
+	
+	void OnEnable () {
+		ChangeButtonVolume (GameMenuValue.effectVolume);
+		VolumeController.doEffectVolume += ChangeButtonVolume;
+	}
+
+	void OnDisable () { 
+		VolumeController.doEffectVolume -= ChangeButtonVolume;
+	}
+	
+	public void ChangeButtonVolume(float volume) {
+		gameObject.GetComponent<UIPlaySound>().volume = volume;
+	}
+
+	public void OnClick() {
+		// Always brings in the coin board, whichever board is showing.
+		storeController.GetComponent<StoreController>().ShowCoinBoard();
+	}
+}
