@@ -20,7 +20,7 @@ public class BuyMoneyButton : MonoBehaviour {
 	public GameObject menuRoot;
 
 	/// <summary>
-	/// Only billingIndex and type reach BillingManager; the counts and labels are not used here.
+	/// billingIndex, type and the three counts reach BillingManager; the labels are not used here.
 	/// </summary>
 	public BillingType type;
 	
@@ -44,6 +44,7 @@ public class BuyMoneyButton : MonoBehaviour {
 	/// The purchase and any balance change are left to BillingManager.
 	/// </summary>
 	public void OnClick() {
+		BillingManager.BuyCount = buyCount; BillingManager.PayCount = payCount; BillingManager.HandselCount = handselCount;
 		BillingManager.Billing(billingIndex,type);
 	}
 }

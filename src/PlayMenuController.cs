@@ -177,9 +177,9 @@ public class PlayMenuController : MonoBehaviour {
 			nowCountDown = countDown;
 			switch(nowCountDown){
 			case 3:
-				// The guide scene and the normal race use different menu controllers on the same
-				// root, so the one that hides the other menus depends on isGuideOpen.
-				if(!GameMenuValue.isGuideOpen){
+				// The help scene and the normal race use different menu controllers on the same
+				// root, so the one that hides the other menus depends on isHelpScene.
+				if(!GameMenuValue.isHelpScene){
 					menuRoot.GetComponent <GameMenuController>().HideOtherMenu();
 				}else{
 					menuRoot.GetComponent <HelpGuideController>().HideOtherMenu();

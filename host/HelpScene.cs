@@ -1,0 +1,5 @@
+// Builds HelpScene.
+public static class HelpScene
+{
+	public static void Build() { }
+}

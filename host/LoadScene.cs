@@ -1,0 +1,5 @@
+// Builds LoadScene.
+public static class LoadScene
+{
+	public static void Build() { }
+}

@@ -1,0 +1,5 @@
+// Builds LogoScene.
+public static class LogoScene
+{
+	public static void Build() { }
+}

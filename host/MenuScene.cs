@@ -1,0 +1,5 @@
+// Builds MenuScene.
+public static class MenuScene
+{
+	public static void Build() { }
+}

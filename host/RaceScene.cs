@@ -1,0 +1,5 @@
+// Builds RaceScene.
+public static class RaceScene
+{
+	public static void Build() { }
+}
