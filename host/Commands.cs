@@ -1,6 +1,6 @@
 // The host's typed commands: wait, click, press, release, touch, up, swipe, tap, tilt, key, show,
 // prefs. NGUI clicks reach only objects on a layer in the UI camera's event mask, and the pointer
-// goes to the object (UI objects sit at screen pixels).
+// goes to the object (UI objects sit at screen pixels; one slid off the screen can't be reached).
 using System;
 using System.Globalization;
 using System.IO;
@@ -88,6 +88,7 @@ public static class Commands
 		if (go == null) { output.WriteLine("no active object " + name); return; }
 		UICamera ui = UnityEngine.Object.FindObjectOfType<UICamera>();
 		if (ui != null && (ui.eventReceiverMask.value & (1 << go.layer)) == 0) { output.WriteLine(name + " takes no input now"); return; }
+		if (Show.OffScreen(go)) { output.WriteLine(name + " is off the screen"); return; }
 		Input.mousePosition = go.transform.position;
 		if (action == "click") go.SendMessage("OnClick");
 		else go.SendMessage("OnPress", action == "press");

@@ -39,6 +39,7 @@ public static class GameData
 			name = name, clockCost = cost, clockPay = pay, billingIndex = billing, isClockByMoney = true, isClock = true,
 			speedLevelArray = Levels(speed, 10, 300), brakeLevelArray = Levels(brake, 100, 200),
 			shiftLevelArray = Levels(shift, 20, 250), controlLevelArray = Levels(control, 2, 150),
+			brakeMax = 1200, controlMax = 50,
 		};
 	}
 

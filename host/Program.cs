@@ -11,6 +11,8 @@ public static class Program
 		PlayerPrefs.UseFile(args.Length > 0 ? args[0] : null);
 		Scenes.Register();
 		Engine.LoadScene("LogoScene");
+		// One frame, as a test's start runs: the splash is drawn before the first command.
+		Engine.Frame();
 		string line;
 		while (!Engine.Quit && (line = Console.ReadLine()) != null)
 		{

@@ -1,5 +1,5 @@
-// The host's `show`: the active objects as a tree, with label text, sprite, slider value and the
-// textures OnGUI drew in the last frame.
+// The host's `show`: the active objects as a tree, with label text, sprite, slider value, UI slid
+// off the screen and the textures OnGUI drew in the last frame.
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -38,6 +38,15 @@ public static class Show
 		if (sprite != null) s += " [" + sprite.spriteName + (sprite.color != Color.white ? " " + sprite.color : "") + "]";
 		UISlider slider = go.GetComponent<UISlider>();
 		if (slider != null) s += " " + slider.value.ToString("0.00", CultureInfo.InvariantCulture);
+		Transform parent = go.transform.parent;
+		if (OffScreen(go) && (parent == null || !OffScreen(parent.gameObject))) s += " (off-screen)";
 		return s;
+	}
+
+	/// <summary>UI sits at screen pixels: a panel slid aside (hidden) is off the screen.</summary>
+	public static bool OffScreen(GameObject go)
+	{
+		Vector3 p = go.transform.position;
+		return (go.layer == Ui.NGUILayer || go.layer == Ui.DialogLayer) && (p.x < 0 || p.x > Screen.width || p.y < 0 || p.y > Screen.height);
 	}
 }

@@ -1,10 +1,9 @@
 // Stand-in for the racing kit's Racer_Detail (the kit can't be had here): one racer's standing in
-// the race, kept up to date by Race_Manager each frame.
-using System;
+// the race, kept up to date by Race_Manager each frame. Not an Inspector-serialized class:
+// MyRaceManager's playerDetail stays null until it finds the player's.
 
 namespace RacingGameKit
 {
-	[Serializable]
 	public class Racer_Detail
 	{
 		public bool IsPlayer;

@@ -66,10 +66,29 @@ namespace UnityEngine
 		public Component AddComponent(Type type)
 		{
 			Component c = (Component)Activator.CreateInstance(type, true);
+			if (type.Assembly != typeof(GameObject).Assembly) Serialized(c, 0);
 			c.gameObject = this;
 			components.Add(c);
 			Engine.Added(c);
 			return c;
+		}
+
+		/// <summary>As the Inspector does, public arrays, strings and serializable classes are never null.</summary>
+		static void Serialized(object o, int depth)
+		{
+			foreach (System.Reflection.FieldInfo f in o.GetType().GetFields())
+			{
+				if (f.IsStatic || f.IsNotSerialized || f.GetValue(o) != null) continue;
+				Type t = f.FieldType;
+				if (t == typeof(string)) f.SetValue(o, "");
+				else if (t.IsArray) f.SetValue(o, Array.CreateInstance(t.GetElementType(), 0));
+				else if (t.IsClass && t.IsSerializable && !typeof(Object).IsAssignableFrom(t) && depth < 4 && t.GetConstructor(Type.EmptyTypes) != null)
+				{
+					object v = Activator.CreateInstance(t);
+					Serialized(v, depth + 1);
+					f.SetValue(o, v);
+				}
+			}
 		}
 
 		public T GetComponent<T>() where T : Component { return GetComponent(typeof(T)) as T; }
