@@ -90,6 +90,8 @@ public static class Commands
 		if (ui != null && (ui.eventReceiverMask.value & (1 << go.layer)) == 0) { output.WriteLine(name + " takes no input now"); return; }
 		if (Show.OffScreen(go)) { output.WriteLine(name + " is off the screen"); return; }
 		Input.mousePosition = go.transform.position;
+		// A press is a finger held there: `up` lifts it.
+		if (action == "press") touchStart = touchAt = go.transform.position;
 		if (action == "click") go.SendMessage("OnClick");
 		else go.SendMessage("OnPress", action == "press");
 		Engine.Frame();

@@ -70,5 +70,5 @@ public static class GameData
 		return all;
 	}
 
-	static AIMotorAttribute Ai(float speed) { return new AIMotorAttribute { speedTorque = speed, shiftTorque = speed + 40, brakeTorque = 700, maxSteerAngle = 42 }; }
+	static AIMotorAttribute Ai(float speed) { return new AIMotorAttribute { speedTorque = speed, shiftTorque = speed + 15, brakeTorque = 700, maxSteerAngle = 42 }; }
 }

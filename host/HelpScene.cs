@@ -22,12 +22,10 @@ public static class HelpScene
 		guide.MenuCamera = menuCamera;
 		PlayMenuController play = PlayMenu(ui, root);
 		guide.PlayMenu = play.gameObject;
-		guide.PauseMenu = PauseMenu(ui, root);
-		GameSettingMenuController setting = RaceWorld.SettingMenu(ui);
-		HelpSettingBackButton back = Ui.Button<HelpSettingBackButton>(setting.gameObject, -350, 210);
+		guide.PauseMenu = RaceWorld.PauseMenu(ui, out HelpPauseResumeButton resume, out HelpPauseSettingButton setting, out HelpPauseRestartButton _, out HelpPauseExitButton _).gameObject;
+		resume.controller = setting.controller = root;
+		guide.SettingMenu = RaceWorld.SettingMenu(ui, out HelpSettingBackButton back);
 		back.controller = root;
-		setting.backButton = back.gameObject;
-		guide.SettingMenu = setting.gameObject;
 		Tips(ui, guide, play);
 		Triggers(root);
 	}
@@ -35,37 +33,13 @@ public static class HelpScene
 	/// <summary>The play menu's buttons, each with the icon the UI tour lifts above the shade.</summary>
 	static PlayMenuController PlayMenu(GameObject ui, GameObject root)
 	{
-		PlayMenuController play = RaceWorld.PlayMenu(ui, root);
-		GameObject menu = play.gameObject;
-		HelpPauseButton pause = Ui.Button<HelpPauseButton>(menu, 370, 210);
-		pause.controller = root;
-		play.puaseButton = pause.gameObject;
-		HelpCameraButton camera = Ui.Button<HelpCameraButton>(menu, 300, 210);
-		camera.controller = root;
-		play.cameraButton = camera.gameObject;
-		HelpResetButton reset = Ui.Button<HelpResetButton>(menu, 230, 210, 1);
-		reset.controller = root;
-		play.resetButton = reset.gameObject;
-		HelpResetButton hideReset = Ui.Button<HelpResetButton>(menu, 0, -40, 2);
-		hideReset.controller = root;
-		play.hideResetButton = hideReset.gameObject;
-		Ui.Sprite("Icon", pause.gameObject, "button_pause");
-		Ui.Sprite("Icon", camera.gameObject, "button_camera");
-		Ui.Sprite("Icon", reset.gameObject, "button_reset");
-		Ui.Sprite("Icon", hideReset.gameObject, "button_reset");
+		PlayMenuController play = RaceWorld.PlayMenu<HelpPauseButton, HelpCameraButton, HelpResetButton, HelpResetButton>(ui, root);
+		play.puaseButton.GetComponent<HelpPauseButton>().controller = root;
+		play.cameraButton.GetComponent<HelpCameraButton>().controller = root;
+		foreach (HelpResetButton reset in play.GetComponentsInChildren<HelpResetButton>()) reset.controller = root;
+		foreach (GameObject button in new[] { play.puaseButton, play.cameraButton, play.resetButton, play.hideResetButton })
+			Ui.Sprite("Icon", button, button.name);
 		return play;
-	}
-
-	static GameObject PauseMenu(GameObject ui, GameObject root)
-	{
-		PauseMenuController pause = RaceWorld.PauseMenu(ui);
-		HelpPauseResumeButton resume = Ui.Button<HelpPauseResumeButton>(pause.gameObject, -350, 210);
-		resume.controller = root;
-		pause.backButton = resume.gameObject;
-		Ui.Button<HelpPauseSettingButton>(pause.pauseBoard, 0, 60).controller = root;
-		Ui.Button<HelpPauseRestartButton>(pause.pauseBoard, 0, 0);
-		Ui.Button<HelpPauseExitButton>(pause.pauseBoard, 0, -60);
-		return pause.gameObject;
 	}
 
 	/// <summary>

@@ -21,12 +21,10 @@ public static class RaceScene
 		menu.DialogLayer = Ui.Mask(Ui.DialogLayer);
 		menu.MenuCamera = menuCamera;
 		menu.PlayMenu = PlayMenu(ui, root);
-		menu.PauseMenu = PauseMenu(ui, root);
-		GameSettingMenuController setting = RaceWorld.SettingMenu(ui);
-		GameSettingBackButton back = Ui.Button<GameSettingBackButton>(setting.gameObject, -350, 210);
-		back.gameMenuRoot = root;
-		setting.backButton = back.gameObject;
-		menu.SettingMenu = setting.gameObject;
+		menu.PauseMenu = RaceWorld.PauseMenu(ui, out PauseBackButton back, out PauseSettingButton setting, out PauseRestartButton restart, out PauseExitButton exit).gameObject;
+		back.gameMenuRoot = setting.gameMenuRoot = restart.gameMenuRoot = exit.gameMenuRoot = root;
+		menu.SettingMenu = RaceWorld.SettingMenu(ui, out GameSettingBackButton settingBack);
+		settingBack.gameMenuRoot = root;
 		menu.OverMenu = OverMenu(ui, root, out GameObject moreCoinBoard);
 		menu.MoreCoinDialog = moreCoinBoard;
 		menu.HelpMenu = HelpMenu(ui, root);
@@ -39,23 +37,15 @@ public static class RaceScene
 
 	static GameObject PlayMenu(GameObject ui, GameObject root)
 	{
-		PlayMenuController play = RaceWorld.PlayMenu(ui, root);
-		GameObject menu = play.gameObject;
-		PlayPauseButton pause = Ui.Button<PlayPauseButton>(menu, 370, 210);
-		pause.gameMenuRoot = root;
-		play.puaseButton = pause.gameObject;
-		PlayCameraButton camera = Ui.Button<PlayCameraButton>(menu, 300, 210);
-		camera.gameMenuRoot = root;
-		play.cameraButton = camera.gameObject;
-		PlayResetButton reset = Ui.Button<PlayResetButton>(menu, 230, 210);
-		reset.gameMenuRoot = root;
-		play.resetButton = reset.gameObject;
-		PlayHideResetButton hideReset = Ui.Button<PlayHideResetButton>(menu, 0, -40);
+		PlayMenuController play = RaceWorld.PlayMenu<PlayPauseButton, PlayCameraButton, PlayResetButton, PlayHideResetButton>(ui, root);
+		play.puaseButton.GetComponent<PlayPauseButton>().gameMenuRoot = root;
+		play.cameraButton.GetComponent<PlayCameraButton>().gameMenuRoot = root;
+		play.resetButton.GetComponent<PlayResetButton>().gameMenuRoot = root;
+		PlayHideResetButton hideReset = play.hideResetButton.GetComponent<PlayHideResetButton>();
 		hideReset.gameMenuRoot = root;
-		hideReset.resetIcon = Ui.Sprite("ResetIcon", hideReset.gameObject, "reset");
-		play.hideResetButton = hideReset.gameObject;
-		play.startNitroPanel = StartNitroPanel(menu);
-		return menu;
+		hideReset.resetIcon = Ui.Sprite("ResetIcon", play.hideResetButton, "reset");
+		play.startNitroPanel = StartNitroPanel(play.gameObject);
+		return play.gameObject;
 	}
 
 	/// <summary>
@@ -80,7 +70,7 @@ public static class RaceScene
 			button.time = times[i];
 			button.StartNitroPanel = panel;
 			button.startNitroController = controller;
-			Ui.Label("TimeLabel", button.gameObject, times[i] + "s");
+			Ui.Label("SecondsLabel", button.gameObject, times[i] + "s");
 			counts[i] = Ui.Label("CountLabel", button.gameObject, "", 0, -30).GetComponent<UILabel>();
 			haves[i] = Ui.Label("Have" + times[i], have.gameObject, "", -200 + 200 * i).GetComponent<UILabel>();
 			button.gameObject.SetActive(false);
@@ -97,18 +87,6 @@ public static class RaceScene
 		have.StartNitro20SecAlreadyHaveCount = haves[2];
 		panel.SetActive(false);
 		return panel;
-	}
-
-	static GameObject PauseMenu(GameObject ui, GameObject root)
-	{
-		PauseMenuController pause = RaceWorld.PauseMenu(ui);
-		PauseBackButton back = Ui.Button<PauseBackButton>(pause.gameObject, -350, 210);
-		back.gameMenuRoot = root;
-		pause.backButton = back.gameObject;
-		Ui.Button<PauseSettingButton>(pause.pauseBoard, 0, 60).gameMenuRoot = root;
-		Ui.Button<PauseRestartButton>(pause.pauseBoard, 0, 0).gameMenuRoot = root;
-		Ui.Button<PauseExitButton>(pause.pauseBoard, 0, -60).gameMenuRoot = root;
-		return pause.gameObject;
 	}
 
 	/// <summary>Game over: rank, time, cups, new record and coins on the board; restart and track select below; the more-coins board (billing).</summary>
@@ -129,10 +107,10 @@ public static class RaceScene
 		restart.gameMenuRoot = root;
 		over.bottomRightButton = restart.gameObject;
 		over.overBoard = Ui.Sprite("OverBoard", menu, "over_board", -150, 0);
-		over.RankLabel = Ui.Label("RankLabel", over.overBoard, "", 0, 80);
-		over.TimeLabel = Ui.Label("TimeLabel", over.overBoard, "", 0, 40);
-		over.CoinLabel = Ui.Label("CoinLabel", over.overBoard, "0", 0, 0);
-		over.MoneyLabel = Ui.Label("MoneyLabel", over.overBoard, "", 0, -40);
+		over.RankLabel = Ui.Label("OverRankLabel", over.overBoard, "", 0, 80);
+		over.TimeLabel = Ui.Label("OverTimeLabel", over.overBoard, "", 0, 40);
+		over.CoinLabel = Ui.Label("OverCoinLabel", over.overBoard, "0", 0, 0);
+		over.MoneyLabel = Ui.Label("OverMoneyLabel", over.overBoard, "", 0, -40);
 		over.cups = new[] { Ui.Sprite("Cup1", over.overBoard, "cup_gold", -100, 80), Ui.Sprite("Cup2", over.overBoard, "cup_silver", -100, 80), Ui.Sprite("Cup3", over.overBoard, "cup_bronze", -100, 80) };
 		NewRecordAnimation record = Ui.Script<NewRecordAnimation>(over.overBoard, 120, 40);
 		record.backGround = Ui.Sprite("BackGround", record.gameObject, "record_light");

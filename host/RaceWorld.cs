@@ -30,13 +30,21 @@ public static class RaceWorld
 
 	/// <summary>
 	/// PlayMenu with its HUD: lights, speed, nitro bar, rank/time/lap boards, wrong-way warning,
-	/// lap tip and mini map. The scene adds the pause, camera, reset and hidden reset buttons.
+	/// lap tip, mini map, and the pause, camera, reset and hidden reset buttons of the scene's own
+	/// kind (the scene points them at its menu root).
 	/// </summary>
-	public static PlayMenuController PlayMenu(GameObject ui, GameObject menuRoot)
+	public static PlayMenuController PlayMenu<TPause, TCamera, TReset, THideReset>(GameObject ui, GameObject menuRoot)
+		where TPause : Component, new() where TCamera : Component, new() where TReset : Component, new() where THideReset : Component, new()
 	{
 		GameObject menu = Ui.Obj("PlayMenu", ui);
 		PlayMenuController play = menu.AddComponent<PlayMenuController>();
 		play.menuRoot = menuRoot;
+		// The tutorial's two reset buttons carry the same script, so they are numbered.
+		int number = typeof(TReset) == typeof(THideReset) ? 1 : 0;
+		play.puaseButton = Ui.Button<TPause>(menu, 370, 210).gameObject;
+		play.cameraButton = Ui.Button<TCamera>(menu, 300, 210).gameObject;
+		play.resetButton = Ui.Button<TReset>(menu, 230, 210, number).gameObject;
+		play.hideResetButton = Ui.Button<THideReset>(menu, 0, -40, 2 * number).gameObject;
 		GameObject lights = Ui.Obj("Lights", menu, 0, 150);
 		play.ReadyBlack = Ui.Sprite("ReadyBlack", lights, "light_black");
 		play.ReadyRed = Ui.Sprite("ReadyRed", lights, "light_red");
@@ -60,25 +68,33 @@ public static class RaceWorld
 		return play;
 	}
 
-	/// <summary>PauseMenu with its bars and board; the scene adds the back button and the board's buttons.</summary>
-	public static PauseMenuController PauseMenu(GameObject ui)
+	/// <summary>PauseMenu with its bars, its board and buttons of the scene's kind: back, and setting, restart and exit on the board.</summary>
+	public static PauseMenuController PauseMenu<TBack, TSetting, TRestart, TExit>(GameObject ui, out TBack back, out TSetting setting, out TRestart restart, out TExit exit)
+		where TBack : Component, new() where TSetting : Component, new() where TRestart : Component, new() where TExit : Component, new()
 	{
 		GameObject menu = Ui.Obj("PauseMenu", ui);
 		PauseMenuController pause = menu.AddComponent<PauseMenuController>();
 		pause.topBar = Ui.Sprite("TopBar", menu, "top_bar", 0, 210);
 		pause.topRightBar = Ui.Sprite("TopRightBar", menu, "top_right_bar", 330, 210);
 		pause.pauseBoard = Ui.Sprite("PauseBoard", menu, "pause_board");
+		back = Ui.Button<TBack>(menu, -350, 210);
+		pause.backButton = back.gameObject;
+		setting = Ui.Button<TSetting>(pause.pauseBoard, 0, 60);
+		restart = Ui.Button<TRestart>(pause.pauseBoard, 0, 0);
+		exit = Ui.Button<TExit>(pause.pauseBoard, 0, -60);
 		return pause;
 	}
 
-	/// <summary>SettingMenu: Down, bar and Up for EffectVolume, MusicVolume and Sensitivity (0 to 7); the scene adds the back button.</summary>
-	public static GameSettingMenuController SettingMenu(GameObject ui)
+	/// <summary>SettingMenu: Down, bar and Up for EffectVolume, MusicVolume and Sensitivity (0 to 7), and the back button of the scene's kind.</summary>
+	public static GameObject SettingMenu<TBack>(GameObject ui, out TBack back) where TBack : Component, new()
 	{
 		GameObject menu = Ui.Obj("SettingMenu", ui);
 		GameSettingMenuController setting = menu.AddComponent<GameSettingMenuController>();
 		setting.topBar = Ui.Sprite("TopBar", menu, "top_bar", 0, 210);
 		setting.topRightBar = Ui.Sprite("TopRightBar", menu, "top_right_bar", 330, 210);
 		setting.settingBoard = Ui.Sprite("SettingBoard", menu, "setting_board");
+		back = Ui.Button<TBack>(menu, -350, 210);
+		setting.backButton = back.gameObject;
 		string[] keys = { "EffectVolume", "MusicVolume", "Sensitivity" };
 		for (int i = 0; i < keys.Length; i++)
 		{
@@ -96,12 +112,13 @@ public static class RaceWorld
 			up.controlKey = keys[i];
 			up.maxValue = 7;
 		}
-		return setting;
+		return menu;
 	}
 
 	/// <summary>
 	/// The world: RacePrepare with the forward and reverse races, the bikes, PauseController,
-	/// MyRaceAudio, the main and mini-map cameras, walls, lap sign, arrows and scenery.
+	/// MyRaceAudio, the main and mini-map cameras, walls, lap sign, arrows and scenery; the scene
+	/// adds its nitro cans and boost zones.
 	/// gridBack: how far behind the start line Race_Manager puts the player (see Race).
 	/// </summary>
 	public static void World(float gridBack)
@@ -114,9 +131,15 @@ public static class RaceWorld
 		Cameras();
 		Walls();
 		LapSign();
-		Arrows(Ui.Script<ArrowManager>(null), true, 0, 90, 180, 270);
-		// The arrows before the boost zone.
-		Arrows(Ui.Script<ShiftArrowManager>(null), false, 160, 165);
+		ArrowManager arrows = Ui.Script<ArrowManager>(null);
+		arrows.forward = Ui.Material("arrow_forward");
+		arrows.reverse = Ui.Material("arrow_reverse");
+		for (int i = 0; i < 4; i++)
+		{
+			ArrowPanelAnimation arrow = Ui.Script<ArrowPanelAnimation>(arrows.gameObject, 0, 0, i + 1);
+			arrow.StartAnimation = true;
+			Panel(arrow.gameObject, 90 * i);
+		}
 		prepare.optimizeObj = new[] { Scenery() };
 		Ui.Script<ShowMyPos>(null);
 	}
@@ -136,14 +159,21 @@ public static class RaceWorld
 	}
 
 	/// <summary>An object on the track facing forward, with a box collider of that size.</summary>
-	public static Collider Place(GameObject go, float degrees, float right, Vector3 size, bool isTrigger)
+	public static void Place(GameObject go, float degrees, float right, Vector3 size, bool isTrigger)
 	{
 		go.transform.position = At(degrees, right) + new Vector3(0, size.y / 2, 0);
 		go.transform.rotation = Along(degrees);
 		Collider box = go.AddComponent<Collider>();
 		box.size = size;
 		box.isTrigger = isTrigger;
-		return box;
+	}
+
+	/// <summary>An arrow panel on the outer wall.</summary>
+	static void Panel(GameObject panel, float degrees)
+	{
+		panel.transform.position = At(degrees, -HalfWidth + 1) + new Vector3(0, 1, 0);
+		panel.transform.rotation = Along(degrees);
+		panel.AddComponent<MeshRenderer>();
 	}
 
 	/// <summary>A row of three nitro cans across the riding line at each place.</summary>
@@ -163,11 +193,18 @@ public static class RaceWorld
 			}
 	}
 
-	/// <summary>A boost zone across the track at each place.</summary>
+	/// <summary>A boost zone across the track at each place, with arrow panels (ShiftArrowManager) on either side.</summary>
 	public static void Boosts(params float[] places)
 	{
+		ShiftArrowManager arrows = Ui.Script<ShiftArrowManager>(null);
+		arrows.forward = Ui.Material("shift_arrow_forward");
+		arrows.reverse = Ui.Material("shift_arrow_reverse");
 		for (int i = 0; i < places.Length; i++)
+		{
 			Place(Ui.Script<AccelerateTrigger>(null, 0, 0, places.Length > 1 ? i + 1 : 0).gameObject, places[i], 0, new Vector3(2 * HalfWidth, 2, 10), true);
+			Panel(Ui.Obj("ShiftArrow" + (2 * i + 1), arrows.gameObject), places[i] - 10);
+			Panel(Ui.Obj("ShiftArrow" + (2 * i + 2), arrows.gameObject), places[i] + 10);
+		}
 	}
 
 	/// <summary>
@@ -321,21 +358,6 @@ public static class RaceWorld
 		sign.num3 = Ui.Obj("Num3", sign.gameObject);
 		sign.Go = Ui.Obj("Go", sign.gameObject);
 		sign.end = Ui.Obj("End", sign.gameObject);
-	}
-
-	/// <summary>Arrow panels on the outer wall at those places, under their manager (ArrowManager's scroll).</summary>
-	static void Arrows(MonoBehaviour manager, bool scroll, params float[] places)
-	{
-		Material forward = Ui.Material("arrow_forward"), reverse = Ui.Material("arrow_reverse");
-		if (manager is ArrowManager arrows) { arrows.forward = forward; arrows.reverse = reverse; }
-		if (manager is ShiftArrowManager shiftArrows) { shiftArrows.forward = forward; shiftArrows.reverse = reverse; }
-		for (int i = 0; i < places.Length; i++)
-		{
-			GameObject arrow = scroll ? Ui.Script<ArrowPanelAnimation>(manager.gameObject, 0, 0, i + 1).gameObject : Ui.Obj("Arrow" + (i + 1), manager.gameObject);
-			arrow.transform.position = At(places[i], -HalfWidth + 1) + new Vector3(0, 1, 0);
-			arrow.AddComponent<MeshRenderer>().sharedMaterial = forward;
-			if (scroll) arrow.GetComponent<ArrowPanelAnimation>().StartAnimation = true;
-		}
 	}
 
 	/// <summary>The terrain and scenery (T4M parts); the plants are what RacePrepare leaves out on slower devices.</summary>
