@@ -54,7 +54,7 @@ public static class HelpScene
 		GameObject root = guide.gameObject;
 		guide.BackGround = Ui.Sprite("BackGround", tips, "tip_shade");
 		guide.BackGround.SetActive(false);
-		guide.WelcomeTips = Tip(tips, "WelcomeTips", "欢迎来到终极摩托! 跟着提示跑完一圈");
+		guide.WelcomeTips = Tip(tips, "WelcomeTips", "欢迎! 跟着提示跑完一圈");
 		WelcomeContiuneButton welcome = Ui.Button<WelcomeContiuneButton>(guide.WelcomeTips, 0, -150);
 		welcome.controller = root;
 		welcome.AwardInfo = Ui.Label("AwardInfo", guide.WelcomeTips, "完成教学奖励 " + GameMenuValue.defaultMoneyCount + " 现金", 0, -60);

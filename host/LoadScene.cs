@@ -18,10 +18,10 @@ public static class LoadScene
 		// LoadController never picks the last tip.
 		tips.tipInfos = new[]
 		{
-			"Tilt the phone to steer.",
-			"Touch the right side for nitro, the left side to brake.",
-			"Nitro cans on the track fill your nitro bar.",
-			"Upgrade your bike in the garage.",
+			"倾斜手机控制方向。",
+			"按住屏幕右边喷射氮气, 左边刹车。",
+			"赛道上的氮气罐会加满氮气条。",
+			"在车库里升级你的摩托。",
 		};
 		load.TipInfos = tips.gameObject;
 	}

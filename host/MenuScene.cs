@@ -42,10 +42,10 @@ public static class MenuScene
 		menu.StoreController = storeController;
 		menu.SettingMenu = SettingMenu();
 		menu.HelpMenu = Menu("HelpMenu");
-		Ui.Label("HelpText", menu.HelpMenu, "Tilt to steer, touch right for nitro, left to brake. Try the tutorial:", 400, 300);
+		Ui.Label("HelpText", menu.HelpMenu, "倾斜手机转弯, 按右边加速, 按左边刹车。试试教学关:", 400, 300);
 		Ui.Button<OpenGuideSceneButton>(menu.HelpMenu, 400, 160);
 		menu.AboutMenu = Menu("AboutMenu");
-		Ui.Label("AboutText", menu.AboutMenu, "Motorbike racing. Version 1.0", 400, 240);
+		Ui.Label("AboutText", menu.AboutMenu, "摩托赛车 1.0 版", 400, 240);
 		Dialogs(menu);
 
 		BillingManager billing = Ui.Script<BillingManager>(root);
@@ -55,8 +55,8 @@ public static class MenuScene
 		billing.failAudio = Ui.Clip("buy_fail");
 
 		MenuHelpController help = Ui.Script<MenuHelpController>(root);
-		help.BackMotorTips = Ui.Label("BackMotorTips", help.gameObject, "Now back to the garage: upgrade your bike", 60, 400);
-		help.StartGameTips = Ui.Label("StartGameTips", help.gameObject, "All set: start the race!", 650, 90);
+		help.BackMotorTips = Ui.Label("BackMotorTips", help.gameObject, "返回车库, 升级你的摩托", 60, 400);
+		help.StartGameTips = Ui.Label("StartGameTips", help.gameObject, "准备好了, 开始比赛!", 650, 90);
 		// Each tip points at its button with an arrow sliding to and fro.
 		Ui.Sprite("Arrow", help.BackMotorTips, "Icon_Arrow", -20).AddComponent<PingpongMove>();
 		Ui.Sprite("Arrow", help.StartGameTips, "Icon_Arrow", 0, -30).AddComponent<PingpongMove>();
@@ -108,11 +108,11 @@ public static class MenuScene
 		// BottomBarController never picks the last tip, and picks a different one for each label.
 		tips.tipInfos = new[]
 		{
-			"Win a race to unlock the next track.",
-			"Upgrades and tracks are paid with money.",
-			"A hard hit on a wall throws you off the bike.",
-			"Riding the wrong way? Press reset.",
-			"Each upgrade adds a star.",
+			"赢得比赛可以解锁下一条赛道。",
+			"升级和赛道都用美金购买。",
+			"高速撞墙会翻车。",
+			"逆行了? 点复位按钮。",
+			"每次升级增加一颗星。",
 		};
 		bar.tipInfos = tips.gameObject;
 		menu.BottomBarController = bar.gameObject;
@@ -365,12 +365,12 @@ public static class MenuScene
 		menu.DialogPanel = panel;
 		int closes = 0;
 
-		menu.NoMoneyDialog = Dialog(panel, "NoMoneyDialog", "Not enough money for these coins. Get money?", ref closes);
+		menu.NoMoneyDialog = Dialog(panel, "NoMoneyDialog", "美金不足, 是否充值?", ref closes);
 		NoMoneyOKButton noMoney = Ui.Button<NoMoneyOKButton>(menu.NoMoneyDialog, -80, -60);
 		noMoney.menuRoot = root;
 		noMoney.storeController = storeController;
 
-		menu.UnClockLevelDialog = Dialog(panel, "UnClockLevelDialog", "Unlock this track with money?", ref closes);
+		menu.UnClockLevelDialog = Dialog(panel, "UnClockLevelDialog", "是否用美金解锁这条赛道?", ref closes);
 		UnClockLevelOKButton unClock = Ui.Button<UnClockLevelOKButton>(menu.UnClockLevelDialog, -80, -60);
 		unClock.menuRoot = root;
 		unClock.levelSelectManager = levelSelectManager;
@@ -378,13 +378,13 @@ public static class MenuScene
 		unClockLevelButton = unClock.gameObject;
 
 		// The locked-game dialog offers the chosen bike.
-		menu.GameClockDialog = Dialog(panel, "GameClockDialog", "Locked.", ref closes);
+		menu.GameClockDialog = Dialog(panel, "GameClockDialog", "尚未解锁。", ref closes);
 		Ui.Script<UnClockMotorLabel>(menu.GameClockDialog, 0, 30).gameObject.AddComponent<UILabel>();
 		UnClockMotorOKButton unClockMotor = Ui.Button<UnClockMotorOKButton>(menu.GameClockDialog, -80, -60);
 		unClockMotor.menuRoot = root;
 		unClockMotor.motorSelectController = motorSelectController;
 
-		menu.BuySuccessDialog = Dialog(panel, "BuySuccessDialog", "Bought!", ref closes);
+		menu.BuySuccessDialog = Dialog(panel, "BuySuccessDialog", "购买成功!", ref closes);
 
 		menu.UpdateNoMoneyDialog = Dialog(panel, "UpdateNoMoneyDialog", "", ref closes);
 		Ui.Script<UpdateNoMoneyLabel>(menu.UpdateNoMoneyDialog, 0, 30).gameObject.AddComponent<UILabel>();
@@ -392,10 +392,10 @@ public static class MenuScene
 		Ui.Button<UpdateNoCoinOKButton>(menu.UpdateNoMoneyDialog, 0, -60).menuRoot = root;
 
 		// Opened by PayBillingButton: the money pack last chosen, waiting for its payment.
-		menu.BuyWaitDialog = Dialog(panel, "BuyWaitDialog", "Waiting for the payment...", ref closes);
+		menu.BuyWaitDialog = Dialog(panel, "BuyWaitDialog", "等待支付...", ref closes);
 		Ui.Script<StoreMoneyLabel>(menu.BuyWaitDialog, 0, 30).gameObject.AddComponent<UILabel>();
 
-		menu.ExitDialog = Dialog(panel, "ExitDialog", "Quit the game?", ref closes);
+		menu.ExitDialog = Dialog(panel, "ExitDialog", "是否退出游戏?", ref closes);
 		Ui.Button<ExitOKButton>(menu.ExitDialog, -80, -60).menuRoot = root;
 	}
 
