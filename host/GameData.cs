@@ -7,9 +7,9 @@ public static class GameData
 	{
 		return new[]
 		{
-			Level("Harbour", 1, "Track1", 2, 0, 0, false, AILevel.VeryEasy, AILevel.Easy),
-			Level("Canyon", 2, "Track2", 2, 800, 1, true, AILevel.Easy, AILevel.Mid),
-			Level("Night City", 3, "Track3", 3, 1500, 0, false, AILevel.Mid, AILevel.Hard),
+			Level("海港", 1, "Track1", 2, 0, 0, false, AILevel.VeryEasy, AILevel.Easy),
+			Level("峡谷", 2, "Track2", 2, 800, 1, true, AILevel.Easy, AILevel.Mid),
+			Level("夜城", 3, "Track3", 3, 1500, 0, false, AILevel.Mid, AILevel.Hard),
 		};
 	}
 
@@ -25,10 +25,10 @@ public static class GameData
 	{
 		return new[]
 		{
-			Motor("Comet", 0, 0, "30000001", 110, 600, 150, 35),
-			Motor("Thunder", 1200, 8, "30000002", 125, 700, 170, 37),
-			Motor("Falcon", 2400, 10, "30000003", 140, 800, 190, 39),
-			Motor("Dragon", 4000, 12, "30000004", 155, 900, 210, 41),
+			Motor("彗星", 0, 0, "30000001", 110, 600, 150, 35),
+			Motor("雷霆", 1200, 8, "30000002", 125, 700, 170, 37),
+			Motor("猎鹰", 2400, 10, "30000003", 140, 800, 190, 39),
+			Motor("神龙", 4000, 12, "30000004", 155, 900, 210, 41),
 		};
 	}
 

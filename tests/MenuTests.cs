@@ -88,7 +88,7 @@ public class MenuTests
 	{
 		Play.Start("MenuScene", PastGuide, "int rank1 2", "float bestTime1 95.5");
 		Play.Do("click MainStartButton");
-		Assert.Equal("Harbour", Play.Text("LevelName"));
+		Assert.Equal("海港", Play.Text("LevelName"));
 		Assert.Equal("2", Play.Text("RankLabel"));
 		Assert.Equal("01:35.500", Play.Text("BestTimeLabel"));
 		Assert.NotNull(Play.Get("SilverCup"));
@@ -111,7 +111,7 @@ public class MenuTests
 		Play.Do("click MainStartButton\nclick LevelSelectButton2\nclick UnClockLevelOKButton");
 		Assert.Equal(1150 - 800, Money());
 		Assert.Equal("350", Play.Text("MoneyCountLabel"));
-		Assert.Equal("Canyon", Play.Text("LevelName"));
+		Assert.Equal("峡谷", Play.Text("LevelName"));
 		Assert.Equal(2, PlayerPrefs.GetInt("CurrentLevel", 1));
 
 		Play.Do("click LevelSelectButton3\nclick UnClockLevelOKButton");
@@ -129,13 +129,13 @@ public class MenuTests
 	{
 		Play.Start("MenuScene", PastGuide);
 		Play.Do("click MainMotorButton\nwait 1");
-		Assert.Equal("Comet", Play.Text("MotorName"));
+		Assert.Equal("彗星", Play.Text("MotorName"));
 		Assert.Equal("110", Stat(1));
 		Assert.Equal("358", Play.Text("CurrentValueLabel"));
 		Assert.Null(Play.Get("MotorLeftButton"));
 
 		Play.Do("swipe 600 200\nwait 1");
-		Assert.Equal("Thunder", Play.Text("MotorName"));
+		Assert.Equal("雷霆", Play.Text("MotorName"));
 		Assert.Equal("125", Stat(1));
 		Assert.Contains("off the screen", Play.Do("click MotorUpdateButton"));
 		string billing = Play.Do("tap MotorRotationController2");
