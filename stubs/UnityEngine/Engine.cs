@@ -123,9 +123,6 @@ namespace UnityEngine
 			if (pendingLoad != null) LoadScene(pendingLoad);
 		}
 
-		/// <summary>Application.OnApplicationPause for every script, as a device does going to the background.</summary>
-		public static void ApplicationPause(bool paused) { Call("OnApplicationPause", paused); }
-
 		internal static void Register(GameObject go) { objects.Add(go); }
 
 		internal static MethodInfo Find(Type type, string name, bool withValue)

@@ -163,7 +163,7 @@ namespace UnityEngine
 					if (start.x >= min.x && start.x <= max.x && start.y >= min.y && start.y <= max.y && start.z >= min.z && start.z <= max.z) continue;
 					float t0 = 0, t1 = 1;
 					if (!Slab(start.x, d.x, min.x, max.x, ref t0, ref t1) || !Slab(start.y, d.y, min.y, max.y, ref t0, ref t1) || !Slab(start.z, d.z, min.z, max.z, ref t0, ref t1)) continue;
-					if (t0 < best) { best = t0; hitInfo.point = start + d * t0; hitInfo.collider = col; }
+					if (t0 < best) { best = t0; hitInfo.point = start + d * t0; }
 				}
 			}
 			return best <= 1;

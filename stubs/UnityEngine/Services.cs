@@ -76,7 +76,6 @@ namespace UnityEngine
 		}
 
 		public static void DeleteAll() { values.Clear(); if (file != null) File.WriteAllLines(file, Lines()); }
-		public static bool HasKey(string key) { return values.ContainsKey(key); }
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue) { return values.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
 		public static float GetFloat(string key, float defaultValue) { return values.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }

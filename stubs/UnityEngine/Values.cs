@@ -18,7 +18,6 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) : this(x, y, 0) { }
 
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
@@ -174,13 +173,9 @@ namespace UnityEngine
 		public static int Abs(int i) { return Math.Abs(i); }
 		public static float Min(float a, float b) { return Math.Min(a, b); }
 		public static float Max(float a, float b) { return Math.Max(a, b); }
-		public static int Min(int a, int b) { return Math.Min(a, b); }
-		public static int Max(int a, int b) { return Math.Max(a, b); }
 		public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
-		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
 		public static float Sin(float f) { return (float)Math.Sin(f); }
 		public static float Cos(float f) { return (float)Math.Cos(f); }
-		public static float Exp(float f) { return (float)Math.Exp(f); }
 		public static int FloorToInt(float f) { return (int)Math.Floor(f); }
 		public static float Clamp(float v, float min, float max) { return v < min ? min : v > max ? max : v; }
 		public static int Clamp(int v, int min, int max) { return v < min ? min : v > max ? max : v; }
@@ -250,27 +245,23 @@ namespace UnityEngine
 	public struct LayerMask
 	{
 		/// <summary>The project's layer names (the host sets them, as the project settings would).</summary>
-		internal static readonly string[] names = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
-		static readonly System.Collections.Generic.Dictionary<string, int> extra = new System.Collections.Generic.Dictionary<string, int>();
+		static readonly System.Collections.Generic.Dictionary<string, int> names = new System.Collections.Generic.Dictionary<string, int> { { "Default", 0 } };
 		public int value;
 		public static implicit operator int(LayerMask m) { return m.value; }
 		public static implicit operator LayerMask(int v) { return new LayerMask { value = v }; }
 
 		public static int NameToLayer(string layerName)
 		{
-			int i = Array.IndexOf(names, layerName);
-			if (i >= 0) return i;
-			return extra.TryGetValue(layerName, out i) ? i : -1;
+			return names.TryGetValue(layerName, out int i) ? i : -1;
 		}
 
 		/// <summary>Host hook: names a project layer.</summary>
-		public static void SetLayerName(int layer, string layerName) { extra[layerName] = layer; }
+		public static void SetLayerName(int layer, string layerName) { names[layerName] = layer; }
 	}
 
 	public static class Random
 	{
-		static System.Random rng = new System.Random(1);
-		public static int seed { set { rng = new System.Random(value); } }
+		static readonly System.Random rng = new System.Random(1);
 		public static float value { get { return (float)rng.NextDouble(); } }
 		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
 		public static float Range(float min, float max) { return min + (max - min) * value; }
@@ -279,7 +270,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Vector3 point;
-		public Collider collider;
 	}
 
 	public enum KeyCode { None, Escape, Return, Space, LeftArrow, RightArrow, UpArrow, DownArrow }
