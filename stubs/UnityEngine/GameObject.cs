@@ -80,7 +80,7 @@ namespace UnityEngine
 				Type t = f.FieldType;
 				if (t == typeof(string)) f.SetValue(o, "");
 				else if (t.IsArray) f.SetValue(o, Array.CreateInstance(t.GetElementType(), 0));
-				else if (t.IsClass && t.IsSerializable && !typeof(Object).IsAssignableFrom(t) && depth < 4 && t.GetConstructor(Type.EmptyTypes) != null)
+				else if (t.IsClass && t.IsDefined(typeof(SerializableAttribute), false) && !typeof(Object).IsAssignableFrom(t) && depth < 4 && t.GetConstructor(Type.EmptyTypes) != null)
 				{
 					object v = Activator.CreateInstance(t);
 					Serialized(v, depth + 1);
