@@ -208,9 +208,7 @@ public class MenuController : MonoBehaviour {
 			// The garage first, so MotorController's Start (button positions) runs before the
 			// carousel's Start, which moves those buttons.
 			MotorMenu.SetActive(true);
-			if(MotorSelectController != gameObject){
-				MotorSelectController.SetActive(true);
-			}
+			MotorSelectController.SetActive(true);
 			MotorSelectController.GetComponent<MotorSelectController>().ShowMotor();
 			return;
 		}
@@ -232,9 +230,7 @@ public class MenuController : MonoBehaviour {
 
 	private void HideMotorMenu(){
 		MotorMenu.SetActive(false);
-		if(MotorSelectController != gameObject){
-			MotorSelectController.SetActive(false);
-		}
+		MotorSelectController.SetActive(false);
 	}
 
 	//显示对话框
