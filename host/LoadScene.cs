@@ -15,7 +15,6 @@ public static class LoadScene
 		load.CountLabel = Ui.Label("CountLabel", root, "0%", 400, 120);
 		load.TipLabel = Ui.Label("TipLabel", root, "", 400, 60);
 		TipInfoManager tips = Ui.Script<TipInfoManager>(root);
-		// LoadController never picks the last tip.
 		tips.tipInfos = new[]
 		{
 			"倾斜手机控制方向。",

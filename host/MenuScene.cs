@@ -105,7 +105,7 @@ public static class MenuScene
 		bar.moveDictance = 1000;
 		bar.moveTime = 12;
 		TipInfoManager tips = Ui.Script<TipInfoManager>(bar.gameObject);
-		// BottomBarController never picks the last tip, and picks a different one for each label.
+		// BottomBarController picks a different tip for each label.
 		tips.tipInfos = new[]
 		{
 			"赢得比赛可以解锁下一条赛道。",

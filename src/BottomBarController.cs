@@ -17,7 +17,7 @@ public class BottomBarController : MonoBehaviour
 		int i = 0;
 		bool isGood = false;
 		do {
-			tipRandom [i] = UnityEngine.Random.Range (0, tipInfos.GetComponent<TipInfoManager> ().tipInfos.Length - 1);
+			tipRandom [i] = UnityEngine.Random.Range (0, tipInfos.GetComponent<TipInfoManager> ().tipInfos.Length);
 			isGood = true;
 			for (int j = 0; j < i; j++) {
 				if (tipRandom [i] == tipRandom [j]) {

@@ -30,7 +30,7 @@ public class LoadController : MonoBehaviour
 		if (GameMenuValue.isHelpScene) {
 			TipLabel.GetComponent<UILabel> ().text = "欢迎来到终极摩托赛事!";
 		} else {
-			TipLabel.GetComponent<UILabel> ().text = TipInfos.GetComponent<TipInfoManager> ().tipInfos [UnityEngine.Random.Range (0, TipInfos.GetComponent<TipInfoManager> ().tipInfos.Length - 1)];
+			TipLabel.GetComponent<UILabel> ().text = TipInfos.GetComponent<TipInfoManager> ().tipInfos [UnityEngine.Random.Range (0, TipInfos.GetComponent<TipInfoManager> ().tipInfos.Length)];
 		}
 
 		SceneName = LoadLevel.name;

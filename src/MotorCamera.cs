@@ -52,7 +52,7 @@ public class MotorCamera : MonoBehaviour
 		// follow is skipped.
 		if (helpSceneCamera != null) {
 			transform.position=Vector3.Lerp(transform.position,helpSceneCamera.transform.position,0.05f);
-			transform.eulerAngles=Vector3.Lerp(transform.eulerAngles,helpSceneCamera.transform.eulerAngles,0.05f);
+			transform.rotation=Quaternion.Slerp(transform.rotation,helpSceneCamera.transform.rotation,0.05f);
 			camera.fieldOfView=Mathf.Lerp(camera.fieldOfView,helpSceneCamera.fieldOfView,0.05f);
 				return;
 		}

@@ -122,6 +122,7 @@ public class PlayMenuController : MonoBehaviour {
 	private void ShowHideResetButton(bool isShowReset){
 		if(isMoveOut){
 			hideResetButton.SetActive(false);
+			isShowHideResetButton = false;
 			return;
 		}
 		if(!isShowHideResetButton && isShowReset){
@@ -137,6 +138,7 @@ public class PlayMenuController : MonoBehaviour {
 	public void ShowWrongWay(bool isWrongWay){
 		if(isMoveOut){
 			wrongWayWarning.SetActive(false);
+			isShowingWrongWay = false;
 			return;
 		}
 		if(!isShowingWrongWay && isWrongWay){

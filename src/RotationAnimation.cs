@@ -13,7 +13,7 @@ public class RotationAnimation : MonoBehaviour
 		case AxisnType.x:
 			// animationSpeed is in degrees per frame, so the spin speed depends on the frame rate.
 			// For example, 1 at 60 fps is 60°/s.
-			base.transform.eulerAngles = new Vector3(base.transform.eulerAngles.x + animationSpeed, base.transform.eulerAngles.y, base.transform.eulerAngles.z);
+			base.transform.Rotate(animationSpeed, 0f, 0f);
 			break;
 		case AxisnType.y:
 			base.transform.eulerAngles = new Vector3(base.transform.eulerAngles.x, base.transform.eulerAngles.y + animationSpeed, base.transform.eulerAngles.z);

@@ -1,5 +1,5 @@
 // Rules the jobs rest on that need no scene: saved values, time format, locks and levels read
-// from saves, and the bike's shifting and nitro burn.
+// from saves, the bike's shifting and nitro burn, and the spin of pickups.
 using UnityEngine;
 using Xunit;
 
@@ -67,5 +67,14 @@ public class RulesTests
 		Assert.Equal(0, control.powerShift);
 		Assert.Equal(control.torque, control.curTorque);
 		Assert.False(control.shifmotor);
+	}
+
+	[Fact]
+	public void ASpinAboutXTurnsOnPastUpright()
+	{
+		RotationAnimation spin = new GameObject("spin").AddComponent<RotationAnimation>();
+		spin.axisnType = AxisnType.x;
+		for (int i = 0; i < 120; i++) Engine.Frame();
+		Assert.InRange(spin.transform.forward.z, -0.51f, -0.49f);
 	}
 }

@@ -33,6 +33,8 @@ namespace UnityEngine
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 		public Vector3 right { get { return rotation * Vector3.right; } }
 		public Vector3 up { get { return rotation * Vector3.up; } }
+		/// <summary>Turns about the object's own axes, as the engine's default does.</summary>
+		public void Rotate(float x, float y, float z) { lr = lr * Quaternion.Euler(x, y, z); }
 		public Vector3 lossyScale { get { return parentT == null ? ls : Vector3.Scale(parentT.lossyScale, ls); } }
 
 		/// <summary>Setting the parent keeps the world position and rotation, as in the engine.</summary>
