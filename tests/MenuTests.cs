@@ -46,9 +46,10 @@ public class MenuTests
 		Assert.NotEqual(Play.Text("TipLabel1"), Play.Text("TipLabel2"));
 		// Each return to the main menu draws new tips, and the last one comes up too.
 		string[] tips = Object.FindObjectOfType<TipInfoManager>().tipInfos;
-		for (int i = 0; i < 40 && Play.Text("TipLabel1") != tips[tips.Length - 1] && Play.Text("TipLabel2") != tips[tips.Length - 1]; i++)
+		string last = tips[tips.Length - 1];
+		for (int i = 0; i < 40 && Play.Text("TipLabel1") != last && Play.Text("TipLabel2") != last; i++)
 			Play.Do("click MainStartButton\nkey Escape");
-		Assert.Contains(tips[tips.Length - 1], new[] { Play.Text("TipLabel1"), Play.Text("TipLabel2") });
+		Assert.Contains(last, new[] { Play.Text("TipLabel1"), Play.Text("TipLabel2") });
 		Vector3 tip = Play.Get("TipLabel1").transform.position, fly = Play.Get("FlyCam").transform.position;
 		Assert.Contains("off the screen", Play.Do("wait 1\nclick MainHelpButton"));
 		Assert.True(Play.Get("TipLabel1").transform.position.x < tip.x);
