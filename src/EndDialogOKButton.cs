@@ -21,7 +21,7 @@ public class EndDialogOKButton : MonoBehaviour
 
 	public void ChangeButtonVolume(float volume)
 	{
-		base.gameObject.GetComponent<UIPlaySound>().volume = volume;
+		gameObject.GetComponent<UIPlaySound>().volume = volume;
 	}
 
 	public void OnClick()

@@ -22,7 +22,7 @@ public class HelpContinueButton : MonoBehaviour
 
 	public void ChangeButtonVolume(float volume)
 	{
-		base.gameObject.GetComponent<UIPlaySound>().volume = volume;
+		gameObject.GetComponent<UIPlaySound>().volume = volume;
 	}
 
 	public void OnClick()

@@ -20,7 +20,7 @@ public class HelpNotShowButton : MonoBehaviour
 
 	public void ChangeButtonVolume(float volume)
 	{
-		base.gameObject.GetComponent<UIPlaySound>().volume = volume;
+		gameObject.GetComponent<UIPlaySound>().volume = volume;
 	}
 
 	public void OnClick()

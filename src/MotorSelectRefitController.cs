@@ -18,7 +18,7 @@ public class MotorSelectRefitController : MonoBehaviour {
 			if(!isRefitAllUpdate(refitIndex)){
 				// isAllUpdate also moves refitIndex to the first refit that can still be upgraded,
 				// so it must run before ShowRefitSelected.
-				base.gameObject.GetComponent<MotorController>().SetRefitUpdateButtonEnabel(!isAllUpdate());
+				gameObject.GetComponent<MotorController>().SetRefitUpdateButtonEnabel(!isAllUpdate());
 			}
 			
 			ShowRefitSelected(refitIndex);

@@ -9,7 +9,7 @@ public class NewRecordAnimation : MonoBehaviour
 	public void ShowNewRecord()
 	{
 		// Punches the scale by 4 on X and Y over 2 seconds.
-		iTween.PunchScale(base.gameObject, iTween.Hash("x", 4f, "y", 4f, "time", 2f));
+		iTween.PunchScale(gameObject, iTween.Hash("x", 4f, "y", 4f, "time", 2f));
 		// Background and inner layer each turn once every 5 seconds, in opposite directions,
 		// looping forever.
 		iTween.RotateBy(backGround, iTween.Hash("z", -1, "time", 5, "easeType", "linear", "loopType", "loop"));

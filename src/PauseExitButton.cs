@@ -22,7 +22,7 @@ public class PauseExitButton : MonoBehaviour
 
 	public void ChangeButtonVolume(float volume)
 	{
-		base.gameObject.GetComponent<UIPlaySound>().volume = volume;
+		gameObject.GetComponent<UIPlaySound>().volume = volume;
 	}
 
 	public void OnClick()

@@ -9,13 +9,13 @@ public class PingpongMove : MonoBehaviour
 
 	private void Start()
 	{
-		localPosX = base.transform.localPosition.x;
+		localPosX = transform.localPosition.x;
 	}
 
 	private void Update()
 	{
 		// The offset covers 20 units in 0.5 s and comes back in 0.5 s, so one full cycle takes 1
 		// second.
-		base.transform.SetLocalPositionX(localPosX + Mathf.PingPong(Time.time * 40f, 20f));
+		transform.SetLocalPositionX(localPosX + Mathf.PingPong(Time.time * 40f, 20f));
 	}
 }

@@ -25,7 +25,7 @@ public class PlayHideResetButton : MonoBehaviour
 
 	public void ChangeButtonVolume(float volume)
 	{
-		base.gameObject.GetComponent<UIPlaySound>().volume = volume;
+		gameObject.GetComponent<UIPlaySound>().volume = volume;
 	}
 
 	public void OnClick()

@@ -13,13 +13,13 @@ public class RotationAnimation : MonoBehaviour
 		case AxisnType.x:
 			// animationSpeed is in degrees per frame, so the spin speed depends on the frame rate.
 			// For example, 1 at 60 fps is 60°/s.
-			base.transform.Rotate(animationSpeed, 0f, 0f);
+			transform.Rotate(animationSpeed, 0f, 0f);
 			break;
 		case AxisnType.y:
-			base.transform.eulerAngles = new Vector3(base.transform.eulerAngles.x, base.transform.eulerAngles.y + animationSpeed, base.transform.eulerAngles.z);
+			transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y + animationSpeed, transform.eulerAngles.z);
 			break;
 		case AxisnType.z:
-			base.transform.eulerAngles = new Vector3(base.transform.eulerAngles.x, base.transform.eulerAngles.y, base.transform.eulerAngles.z + animationSpeed);
+			transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z + animationSpeed);
 			break;
 		}
 	}
