@@ -13,26 +13,26 @@ public class AccelerateTrigger : MonoBehaviour
 	private void OnTriggerEnter(Collider other)
 	{
 		// Using the root lets any child collider of the bike set off the trigger.
-		MotorControl component = other.gameObject.transform.root.GetComponent<MotorControl>();
-		if ((bool)component && !component.crash)
+		MotorControl motor = other.gameObject.transform.root.GetComponent<MotorControl>();
+		if (motor && !motor.crash)
 		{
 			// Leaving an earlier zone schedules StopForceShift. Cancelling it keeps the boost on
 			// while inside this zone.
-			if (component.IsInvoking("StopForceShift"))
+			if (motor.IsInvoking("StopForceShift"))
 			{
-				component.CancelInvoke("StopForceShift");
+				motor.CancelInvoke("StopForceShift");
 			}
-			component.forceShift = true;
+			motor.forceShift = true;
 		}
 	}
 
 	private void OnTriggerExit(Collider other)
 	{
-		MotorControl component = other.gameObject.transform.root.GetComponent<MotorControl>();
-		if ((bool)component)
+		MotorControl motor = other.gameObject.transform.root.GetComponent<MotorControl>();
+		if (motor)
 		{
 			// The boost lasts 1 second after the bike leaves. The crash state is not checked here.
-			component.Invoke("StopForceShift", 1f);
+			motor.Invoke("StopForceShift", 1f);
 		}
 	}
 }

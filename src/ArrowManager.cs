@@ -8,14 +8,14 @@ public class ArrowManager : MonoBehaviour
 
 	private void Start()
 	{
-		MeshRenderer[] componentsInChildren = GetComponentsInChildren<MeshRenderer>();
+		MeshRenderer[] meshRenderers = GetComponentsInChildren<MeshRenderer>();
 		// The direction is read once at Start, so later changes to isReverse are not applied.
-		Material material = ((!GameMenuValue.isReverse) ? forward : reverse);
-		for (int i = 0; i < componentsInChildren.Length; i++)
+		Material material = GameMenuValue.isReverse ? reverse : forward;
+		for (int i = 0; i < meshRenderers.Length; i++)
 		{
-			componentsInChildren[i].material = material;
+			meshRenderers[i].material = material;
 			// Every child MeshRenderer needs an ArrowPanelAnimation, or this line throws.
-			componentsInChildren[i].GetComponent<ArrowPanelAnimation>().ToLeft = GameMenuValue.isReverse;
+			meshRenderers[i].GetComponent<ArrowPanelAnimation>().ToLeft = GameMenuValue.isReverse;
 		}
 	}
 }

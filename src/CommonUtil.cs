@@ -12,10 +12,10 @@ public class CommonUtil
 
 	public static int GetDataInt(string key, int defaultValue)
 	{
-		string @string = PlayerPrefs.GetString(key, string.Empty);
+		string savedValue = PlayerPrefs.GetString(key, string.Empty);
 		// An empty or missing entry returns defaultValue. A stored string must decrypt to an
 		// integer, or int.Parse throws.
-		return (!@string.Equals(string.Empty)) ? int.Parse(StringEncryption.DecryptDES(@string, encryptKey)) : defaultValue;
+		return (!savedValue.Equals(string.Empty)) ? int.Parse(StringEncryption.DecryptDES(savedValue, encryptKey)) : defaultValue;
 	}
 
 	/// <summary>

@@ -61,11 +61,11 @@ public class MyRaceAudio : MonoBehaviour {
 	}
 	void PlayBackgroundMusic()
 	{
-		int num = Random.Range(0, backgroundMusic.Length);
-		background.clip = backgroundMusic[num];
+		int musicIndex = Random.Range(0, backgroundMusic.Length);
+		background.clip = backgroundMusic[musicIndex];
 		background.Play();
 		// Chains itself, picking a random track 1 s after the clip ends. The same track may
 		// repeat.
-		Invoke("PlayBackgroundMusic", backgroundMusic[num].length + 1);
+		Invoke("PlayBackgroundMusic", backgroundMusic[musicIndex].length + 1);
 	}
 }
