@@ -106,8 +106,6 @@ public class MotorCamera : MonoBehaviour
 				backAngle=0;
 			}
 			float angle = Mathf.SmoothDampAngle(transform.eulerAngles.y, target.eulerAngles.y+backAngle, ref yVelocity, smooth);
-			Vector3 position = target.position;
-			position += Quaternion.Euler(Angle, angle, 0) * new Vector3(0, 0, -distance);
 
 			transform.eulerAngles = new Vector3(Angle, angle, 0);
 
