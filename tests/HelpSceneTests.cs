@@ -1,4 +1,4 @@
-// The tutorial (J12) played from the main menu, and the mend it rests on: the tutorial opened from
+// The tutorial played from the main menu, and the rule it rests on: the tutorial opened from
 // the help page, with the guide off, picks the tutorial's menu controller too.
 using UnityEngine;
 using Xunit;
@@ -20,7 +20,7 @@ public class HelpSceneTests
 	}
 
 	[Fact]
-	public void J12EachTipStopsTheRideUntilItsButtonAndTheFinishPaysTheAward()
+	public void EachTipStopsTheRideUntilItsButtonAndTheFinishPaysTheAward()
 	{
 		Play.Start("MenuScene");
 		Assert.Contains("scene: HelpScene", Play.Do("click MainStartButton\nwait 2.5"));

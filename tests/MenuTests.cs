@@ -1,4 +1,4 @@
-// The start and menu jobs (J1-J8, the menu side of J13) played through the host's scenes and
+// The start and menu scenes, and the menu side of the guide, played through the host's scenes and
 // commands, and the rules they rest on: unlocking tracks, upgrades, buying coins and money.
 using UnityEngine;
 using Xunit;
@@ -14,7 +14,7 @@ public class MenuTests
 	static Color Tint(string name) { return Play.Get(name).GetComponent<UISprite>().color; }
 
 	[Fact]
-	public void J1SplashDrawsBothLogosThenLoadsTheMenu()
+	public void SplashDrawsBothLogosThenLoadsTheMenu()
 	{
 		Play.Start("LogoScene");
 		Assert.Contains("logo_sp", Engine.Drawn);
@@ -25,7 +25,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J2LoadingCountsToNinetyWithATipAndWaitsForTheStartSound()
+	public void LoadingCountsToNinetyWithATipAndWaitsForTheStartSound()
 	{
 		Play.Start("MenuScene", PastGuide);
 		string load = Play.Do("click MainStartButton\nclick LevelSelectMotorButton\nwait 1\nclick MotorStartButton\nwait 1");
@@ -40,7 +40,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J3MainMenuTipsScrollOptionsSlidePagesOpenAndEscapeExits()
+	public void MainMenuTipsScrollOptionsSlidePagesOpenAndEscapeExits()
 	{
 		Play.Start("MenuScene", PastGuide);
 		Assert.NotEqual(Play.Text("TipLabel1"), Play.Text("TipLabel2"));
@@ -70,7 +70,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J4SettingsStepBetweenZeroAndSevenAndVolumesFollow()
+	public void SettingsStepBetweenZeroAndSevenAndVolumesFollow()
 	{
 		Play.Start("MenuScene", PastGuide);
 		Play.Do("click MainOptionButton\nwait 1\nclick MainSettingButton\nclick UpButton1\nclick DownButton1\nclick DownButton1\nclick DownButton2");
@@ -90,7 +90,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J5TrackSelectShowsStarsCupAndBestTimeAndALockedTrackAsksToUnlock()
+	public void TrackSelectShowsStarsCupAndBestTimeAndALockedTrackAsksToUnlock()
 	{
 		Play.Start("MenuScene", PastGuide, "int rank1 2", "float bestTime1 95.5");
 		Play.Do("click MainStartButton");
@@ -131,7 +131,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J6GarageFollowsTheBikeAndALockedBikeGoesToBilling()
+	public void GarageFollowsTheBikeAndALockedBikeGoesToBilling()
 	{
 		Play.Start("MenuScene", PastGuide);
 		Play.Do("click MainMotorButton\nwait 1");
@@ -173,7 +173,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J7StoreSellsCoinsForMoneyAndMoneyPacksGoToBilling()
+	public void StoreSellsCoinsForMoneyAndMoneyPacksGoToBilling()
 	{
 		Play.Start("MenuScene", PastGuide);
 		Play.Do("click MainStoreButton\nclick StoreRightButton\nwait 1\nclick BuyCoinButton2");
@@ -205,7 +205,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J8BothWaysToTheStartLoadTheChosenTrackWithTheChosenBike()
+	public void BothWaysToTheStartLoadTheChosenTrackWithTheChosenBike()
 	{
 		Play.Start("MenuScene", PastGuide, "int LevelClock2 0", "int unClockLevelCount 2");
 		CommonUtil.SetDataInt("MotorClock2", 0);
@@ -230,7 +230,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J13AfterTheTutorialTheGuideLeadsThroughCoinsAndTheFirstUpgrade()
+	public void AfterTheTutorialTheGuideLeadsThroughCoinsAndTheFirstUpgrade()
 	{
 		Play.Start("MenuScene", "int FinishHelpScene 1");
 		Assert.NotNull(Play.Get("MotorMenu"));

@@ -1,4 +1,4 @@
-// The race jobs (J9 race, J10 pause, J11 finish) played through the host's scenes and commands
+// The race, pause and finish played through the host's scenes and commands
 // from the main menu, and the rules they rest on: the finish's score and unlock, the wrong-way
 // watch and reset, and the start nitro panel.
 using RacingGameKit;
@@ -29,7 +29,7 @@ public class RaceTests
 	static void RideTo(float degrees) { Until(() => Mathf.Abs(Place() - degrees) < 4); }
 
 	[Fact]
-	public void J9TheRaceCountsDownAndRidesWithHudNitroBoostCrashAndRespawn()
+	public void TheRaceCountsDownAndRidesWithHudNitroBoostCrashAndRespawn()
 	{
 		StartTrack1();
 		string count = Play.Do("click HelpContinueButton\nwait 0.5");
@@ -69,7 +69,7 @@ public class RaceTests
 	}
 
 	[Fact]
-	public void J10PauseStopsTheRaceAndSettingsRestartAndExitWork()
+	public void PauseStopsTheRaceAndSettingsRestartAndExitWork()
 	{
 		StartTrack1();
 		Play.Do("click HelpContinueButton\nwait 6");
@@ -97,7 +97,7 @@ public class RaceTests
 	}
 
 	[Fact]
-	public void J11FirstPlaceShowsRankTimeAndCoinsAndUnlocksTrack2()
+	public void FirstPlaceShowsRankTimeAndCoinsAndUnlocksTrack2()
 	{
 		StartTrack1();
 		string race = Play.Do("click HelpContinueButton\nwait 50");
