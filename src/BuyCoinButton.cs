@@ -35,12 +35,12 @@ public class BuyCoinButton : MonoBehaviour {
 	public void OnClick() {
 		// The balance is read from saved data, not from GameMenuValue.moneyCount, so the saved
 		// value decides.
-		int netWorkCount = CommonUtil.GetDataInt ("MoneyCount", GameMenuValue.defaultMoneyCount);
+		int savedMoneyCount = CommonUtil.GetDataInt ("MoneyCount", GameMenuValue.defaultMoneyCount);
 		// An equal balance is enough: 100 money buys a pack with payCount 100 and leaves 0.
-		if (netWorkCount < payCount) {
+		if (savedMoneyCount < payCount) {
 			menuRoot.GetComponent<MenuController>().ShowDialog(DialogType.NoMoney);
 		} else {
-			GameMenuValue.moneyCount = netWorkCount - payCount;
+			GameMenuValue.moneyCount = savedMoneyCount - payCount;
 			GameMenuValue.coinCount = CommonUtil.GetDataInt("CoinCount", GameMenuValue.defaultCoinCount) + buyCount;
 			
 			// Both balances are saved together, after the in-memory values change.
