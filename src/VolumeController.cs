@@ -8,7 +8,7 @@ public class VolumeController
 
 	public static event UpDownEffectVolume doEffectVolume;
 
-	public static event UpDownEffectVolume doMusicVolume;
+	public static event UpDownMusicVolume doMusicVolume;
 
 	/// <summary>
 	/// The instance is created the first time it is asked for. The events are static, so the
