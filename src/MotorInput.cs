@@ -218,7 +218,7 @@ public class MotorInput : MonoBehaviour {
 		Transform[] transforms = GetComponentsInChildren<Transform>();
 		for(int i = 0; i < transforms.Length; i++)
 		{
-			transforms[i].gameObject.layer = (int)layer;
+			transforms[i].gameObject.layer = layer;
 		}
 	}
 }
