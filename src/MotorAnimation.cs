@@ -58,8 +58,7 @@ public class MotorAnimation : MonoBehaviour {
         if (playerRoot.active || bikeScript.crash)
             return;
 
-        float acceleration = 0;
-		acceleration = bikeScript.input.Horizontal;
+        float acceleration = bikeScript.input.Horizontal;
 
         if (bikeScript.speed > 2) {
             if (bikeScript.currentGear != 0) {
