@@ -58,8 +58,8 @@ public class MotorCamera : MonoBehaviour
 		}
 		// Each frame closes 10% of the gap to the current preset, so preset switches glide.
 		distance = Mathf.Lerp (distance, cameraPos[Switch].distance, 0.1f);
-		Angle =Mathf.Lerp (Angle, cameraPos[Switch].angle, 0.1f);;
-		haight = Mathf.Lerp (haight, cameraPos[Switch].height, 0.1f);;
+		Angle =Mathf.Lerp (Angle, cameraPos[Switch].angle, 0.1f);
+		haight = Mathf.Lerp (haight, cameraPos[Switch].height, 0.1f);
 		// Following starts the frame after the player bike is found.
 		if(!target)
 		{
