@@ -26,17 +26,17 @@ public class VolumeController
 	public void DoEffectVolume(float volume)
 	{
 		// Calling the event with no subscribers would throw, so it is checked for null first.
-		if (VolumeController.doEffectVolume != null)
+		if (doEffectVolume != null)
 		{
-			VolumeController.doEffectVolume(volume);
+			doEffectVolume(volume);
 		}
 	}
 
 	public void DoMusicVolume(float volume)
 	{
-		if (VolumeController.doMusicVolume != null)
+		if (doMusicVolume != null)
 		{
-			VolumeController.doMusicVolume(volume);
+			doMusicVolume(volume);
 		}
 	}
 }
